@@ -6,20 +6,22 @@ using UnityEngine.UI;
 /// </summary>
 public class finishLineScript : MonoBehaviour {
     public GameObject finishImage;
+    public bool flag;
     public GameStat statScript;
 	// Use this for initialization
 	void Start () {
-    
+        flag = true;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-	    // The check is exact equality with 1. Unity clamps fillAmount to 1, and complete() is
-	    // called again on every frame after that.
-	    if(finishImage.GetComponent<Image>().fillAmount == 1)
+	    // The check is exact equality with 1. Unity clamps fillAmount to 1, and flag makes
+	    // complete() run only once after that.
+	    if(flag == true && finishImage.GetComponent<Image>().fillAmount == 1)
         {
             print("finish");
             statScript.complete();
+            flag = false;
         }
 	}
 
