@@ -32,7 +32,7 @@ public static class Scenes
         Make(name, active, tag).AddComponent<T>();
 
     // Sets a field by name, private [SerializeField] ones too, as the scene file does.
-    static void Wire(object script, string field, object value) =>
+    public static void Wire(object script, string field, object value) =>
         script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(script, value);
 
     static Button Off(Button button)

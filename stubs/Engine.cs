@@ -143,7 +143,7 @@ namespace UnityEngine
         public Vector3 eulerAngles
         {
             get => angles;
-            set => angles = new Vector3(Wrap(value.x), Wrap(value.y), Wrap(value.z));
+            set => angles = new Vector3(Mathf.Wrap(value.x), Mathf.Wrap(value.y), Mathf.Wrap(value.z));
         }
 
         public Quaternion rotation
@@ -179,7 +179,6 @@ namespace UnityEngine
             foreach (var child in children.ToList()) child.parent = null;
         }
 
-        static float Wrap(float angle) => ((angle % 360) + 360) % 360;
         static float Degrees(double radians) => (float)(radians * 180 / Math.PI);
     }
 
@@ -218,10 +217,13 @@ namespace UnityEngine
         // Takes the short way round 360 degrees.
         public static float LerpAngle(float a, float b, float t)
         {
-            var delta = (((b - a) % 360) + 360) % 360;
+            var delta = Wrap(b - a);
             if (delta > 180) delta -= 360;
             return a + delta * Math.Clamp(t, 0, 1);
         }
+
+        // An angle in degrees, brought into 0 to 360.
+        internal static float Wrap(float angle) => ((angle % 360) + 360) % 360;
     }
 
     public static class Time

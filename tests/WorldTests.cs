@@ -111,8 +111,7 @@ public class WorldTests : Play
         var clone = Host.Find("deathSound(Clone)");
         var child = new GameObject("echo");
         child.transform.parent = clone.transform;
-        typeof(TimedObjectDestructor).GetField("m_DetachChildren", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-            .SetValue(clone.GetComponent<TimedObjectDestructor>(), true);
+        Scenes.Wire(clone.GetComponent<TimedObjectDestructor>(), "m_DetachChildren", true);
         Host.Seconds(0.9f);
         Assert.NotNull(Host.Find("deathSound(Clone)"));
         Host.Seconds(0.2f);
