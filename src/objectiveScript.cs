@@ -121,10 +121,10 @@ public class objectiveScript : MonoBehaviour {
         {
             textComp.text += letter;
             i = i + 1;
-            // Each letter waits one frame plus 0.05 s, so 100 letters take a little over 5 s.
-            // letterPause is not used.
+            // Each letter waits one frame plus letterPause, so at the default 0.05 s 100 letters
+            // take a little over 5 s.
             yield return 0;
-            yield return new WaitForSeconds(0.05f);
+            yield return new WaitForSeconds(letterPause);
         }
     }
 

@@ -46,9 +46,9 @@ public class objectiveScript4 : MonoBehaviour {
         {
             textComp.text += letter;
             i = i + 1;
-            // Each letter waits one frame plus 0.05 s.
+            // Each letter waits one frame plus letterPause.
             yield return 0;
-            yield return new WaitForSeconds(0.05f);
+            yield return new WaitForSeconds(letterPause);
         }
     }
 

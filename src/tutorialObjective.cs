@@ -44,9 +44,9 @@ public class tutorialObjective : MonoBehaviour {
             {
                 textComp.text += letter;
                 i = i + 1;
-                // Each letter waits one frame plus 0.05 s.
+                // Each letter waits one frame plus letterPause.
                 yield return 0;
-                yield return new WaitForSeconds(0.05f);
+                yield return new WaitForSeconds(letterPause);
             }
     }
 
