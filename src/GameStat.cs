@@ -84,7 +84,7 @@ public class GameStat : MonoBehaviour
     {
         PlayerPrefs.SetInt("score", PlayerPrefs.GetInt("score") + 500);
         // Invoke runs on scaled time, so this delay stalls while the time scale is 0.
-        Invoke("myFun", 2);
+        Invoke("showCompletePanel", 2);
         // Only finishing the newest unlocked level advances progress. With unlockLevels 3, winning
         // level 4 sets 4, and replaying level 2 leaves 3.
         if (PlayerPrefs.GetInt("unlockLevels") == level - 1)
@@ -94,7 +94,7 @@ public class GameStat : MonoBehaviour
     }
     public void failed()
     {
-        Invoke("myFun2", 2);
+        Invoke("showFailedPanel", 2);
     }
     public void resume()
     {
@@ -160,7 +160,7 @@ public class GameStat : MonoBehaviour
 				admob.AdPosition.BOTTOM_RIGHT, 0, "defaultBanner");
         }
     }
-    void myFun()
+    void showCompletePanel()
     {
         complete_Panel.SetActive(true);
         if (PlayerPrefs.GetInt("ADSUNLOCK") == 0)
@@ -191,7 +191,7 @@ public class GameStat : MonoBehaviour
         }
     }
 
-    void myFun2()
+    void showFailedPanel()
     {
         failed_Panel.SetActive(true);
         if (!Ads)

@@ -6,7 +6,7 @@ public class buttonOff : MonoBehaviour
     void Start()
     {
         // Start runs once per object, so reactivating it later does not hide it again.
-        Invoke("myFun", 0.7f);
+        Invoke("turnOff", 0.7f);
     }
 
     // Update is called once per frame
@@ -14,7 +14,7 @@ public class buttonOff : MonoBehaviour
     {
 
     }
-    void myFun()
+    void turnOff()
     {
         gameObject.SetActive(false);
     }

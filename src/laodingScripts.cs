@@ -11,7 +11,7 @@ public class laodingScripts : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        Invoke("myFun", 5);
+        Invoke("openMainMenu", 5);
     }
 
     // Update is called once per frame
@@ -22,7 +22,7 @@ public class laodingScripts : MonoBehaviour
         loading.GetComponent<Image>().fillAmount += 0.0025f;
     }
 
-    void myFun()
+    void openMainMenu()
     {
         Application.LoadLevel("Main Menu");
     }

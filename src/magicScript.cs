@@ -76,10 +76,10 @@ public class magicScript : MonoBehaviour {
         // The fire appears 0.9 s into the cast, timed to the animation. The pose ends at 1 s.
         Invoke("fireSpellOn", 0.9f);
         
-        Invoke("myFun",1);     
+        Invoke("magicAnimOff",1);     
     }
 
-    void myFun()
+    void magicAnimOff()
     {
         player.GetComponent<Animator>().speed = 1f;
         player.GetComponent<Animator>().SetBool("magicAnim", false);

@@ -27,10 +27,10 @@ public class magicTuturial : MonoBehaviour {
         magicButton.GetComponent<Button>().interactable = false;
         // The fire appears at 0.8 s here, compared with 0.9 s in magicScript.
         Invoke("fireSpellOn", 0.8f);
-        Invoke("myFun",1);
+        Invoke("magicAnimOff",1);
     }
 
-    void myFun()
+    void magicAnimOff()
     {
         player.GetComponent<Animator>().speed = 1f;
         player.GetComponent<Animator>().SetBool("magicAnim",false);

@@ -8,7 +8,7 @@ public class onObjectiveScript : MonoBehaviour {
     public GameObject tps;
 	// Use this for initialization
 	void Start () {
-        Invoke("myFun",12);
+        Invoke("enableObjective",12);
         tps.SetActive(false);
 	}
 	
@@ -17,7 +17,7 @@ public class onObjectiveScript : MonoBehaviour {
 	    
 	}
 
-    void myFun()
+    void enableObjective()
     {
         objScr.enabled = true;
     }

@@ -56,7 +56,7 @@ public class timerScript : MonoBehaviour {
         {
             time = 230;
         }
-        Invoke("myFun",0.01f);
+        Invoke("countDown",0.01f);
     }
 	
 	// Update is called once per frame
@@ -82,13 +82,13 @@ public class timerScript : MonoBehaviour {
 
     }
 
-    void myFun()
+    void countDown()
     {
         // Ticks once per second while flag is set. After failure time stays at 0.
         if (flag == true)
         {
             time -= 1;
-            Invoke("myFun", 1);
+            Invoke("countDown", 1);
         }
     }
 }
