@@ -9,7 +9,6 @@ public class showPlayerOnStart : MonoBehaviour
     public GameObject spider;
     public GameObject super;
     public GameObject hulk;
-    Transform newPos;
     /// <summary>
     /// This is done in Awake so the hero is placed and active before its controller's Start runs.
     /// </summary>
