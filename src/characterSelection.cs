@@ -16,9 +16,9 @@ public class characterSelection : MonoBehaviour
     public int i = 0;
 
     public Animation[] myAnims;
-    Animation anim;
-    Animation anim2;
-    Animation anim3;
+    Animation spiderCamAnim;
+    Animation superCamAnim;
+    Animation hulkCamAnim;
 
     public GameObject[] cams;
     public GameObject lockImage;
@@ -46,15 +46,15 @@ public class characterSelection : MonoBehaviour
         flag = true;
         players[0].SetActive(true);
         cams[0].SetActive(true);
-        anim = cams[0].GetComponent<Animation>();
+        spiderCamAnim = cams[0].GetComponent<Animation>();
         // A speed of 0.1 plays the camera clip at a tenth of normal speed.
-        anim["spiderAnim"].speed = 0.1f;
-        anim2 = cams[1].GetComponent<Animation>();
-        anim2["superAnim2"].speed = 0.1f;
-        anim3 = cams[2].GetComponent<Animation>();
+        spiderCamAnim["spiderAnim"].speed = 0.1f;
+        superCamAnim = cams[1].GetComponent<Animation>();
+        superCamAnim["superAnim2"].speed = 0.1f;
+        hulkCamAnim = cams[2].GetComponent<Animation>();
         print(PlayerPrefs.GetInt("number"));
         print(PlayerPrefs.GetInt("number1"));
-        anim3["hulkAnim"].speed = 0.1f;
+        hulkCamAnim["hulkAnim"].speed = 0.1f;
 
     }
 
